@@ -300,7 +300,7 @@ namespace MyPhoneApp
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Link_Tap(object sender, System.Windows.Input.GestureEventArgs e)
+        internal void Link_Tap(object sender, System.Windows.Input.GestureEventArgs e)
         {
             try
             {

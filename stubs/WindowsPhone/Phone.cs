@@ -1,6 +1,7 @@
 // Stand-in for the Windows Phone pages, frame, transitions and tasks: the frame navigates for real,
 // a transition prints what it would play and the browser task prints the link it would open.
 using System;
+using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Navigation;
@@ -31,10 +32,11 @@ namespace Microsoft.Phone.Controls
         /// </summary>
         public void Navigate(Uri source)
         {
-            XElement xaml = Xaml.Read(Application.Current.GetType().Assembly, source);
+            Assembly app = Application.Current.GetType().Assembly;
+            XElement xaml = Xaml.Read(app, source);
             XAttribute pageClass = xaml.Attribute(Xaml.X + "Class");
             PhoneApplicationPage page = (PhoneApplicationPage)(pageClass == null ? Xaml.Create(xaml, null, null)
-                : Activator.CreateInstance(Application.Current.GetType().Assembly.GetType(pageClass.Value)));
+                : Activator.CreateInstance(app.GetType(pageClass.Value)));
             if (Content != null)
                 ((PhoneApplicationPage)Content).OnNavigatedFrom(new NavigationEventArgs());
             Content = page;

@@ -53,7 +53,7 @@ namespace MyPhoneApp
         /// <param name="e"></param>
         protected override void OnNavigatedFrom(NavigationEventArgs e)
         {
-            base.OnNavigatedTo(e);
+            base.OnNavigatedFrom(e);
 
             //Provides a SlideTransition control to do the initial animation
             SlideTransition slideRightTransition = new SlideTransition();

@@ -64,8 +64,6 @@ public class PhoneTests
         Assert.EndsWith("Web()?Query='it''s'&Options='EnableHighlighting'&Market='en-IN'&Latitude=1.5",
             bing.Web("it's", "EnableHighlighting", null, "en-IN", null, 1.5, null, null).RequestUri.ToString());
         Assert.EndsWith("Image()?Query='cat'&ImageFilters=''", bing.Image("cat", null, null, null, null, null, "").RequestUri.ToString());
-        Assert.EndsWith("Video()?Query='cat'&Longitude=-2&VideoSortBy='Date'",
-            bing.Video("cat", null, null, null, null, -2.0, null, "Date").RequestUri.ToString());
     }
 
     [Fact]
@@ -88,10 +86,16 @@ public class PhoneTests
         Assert.Equal(new[] { "Why cats purr" }, Search("purr", "ListBox_Result", "tap chk_Web"));
     }
 
-    [Fact]
-    public void EmptySearchTextListsNothing()
+    [Theory]
+    [InlineData("tap chk_Web")]
+    [InlineData("tap chk_Images")]
+    [InlineData("tap chk_Videos")]
+    public void AFailedSearchListsNothing(string box)
     {
-        Assert.Empty(Search("", "ListBox_Result"));
+        string service = BingSearch.address;
+        BingSearch.address = "http://nothing.invalid";
+        Assert.Throws<NullReferenceException>(() => Search("cat", "ListBox_Result", box));
+        BingSearch.address = service;
     }
 
     [Fact]

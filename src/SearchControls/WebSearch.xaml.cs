@@ -75,7 +75,7 @@ namespace MyPhoneApp
         /// <param name="e"></param>
         protected override void OnNavigatedFrom(NavigationEventArgs e)
         {
-            base.OnNavigatedTo(e);
+            base.OnNavigatedFrom(e);
 
             //Provides a SlideTransition control to do the initial animation
             SlideTransition slideRightTransition = new SlideTransition();
@@ -191,13 +191,13 @@ namespace MyPhoneApp
             // element type of the query that BeginExecute started.
             var resultQuery = (DataServiceQuery<WebResult>)ar.AsyncState;
             resultQuery.IncludeTotalCount();
-            var result = resultQuery.EndExecute(ar);
-            List<WebResult> webResult = new List<WebResult>();
-            // The response can only be enumerated once, so it is copied into a list here, off the
-            // UI thread, before the list is handed to the dispatcher.
-            webResult = result.ToList();
             try
             {
+                var result = resultQuery.EndExecute(ar);
+                List<WebResult> webResult = new List<WebResult>();
+                // The response can only be enumerated once, so it is copied into a list here, off the
+                // UI thread, before the list is handed to the dispatcher.
+                webResult = result.ToList();
                 // Page controls may only be touched on the UI thread, so the result control is
                 // built and attached through the Dispatcher.
                 Dispatcher.BeginInvoke(() =>
@@ -233,11 +233,11 @@ namespace MyPhoneApp
             var resultQuery = (DataServiceQuery<ImageResult>)ar.AsyncState;
             // Image results are copied into a list the same way as web results, before the UI
             // thread uses them.
-            var result = resultQuery.EndExecute(ar);
-            List<ImageResult> imgResult = new List<ImageResult>();
-            imgResult = result.ToList();
             try
             {
+                var result = resultQuery.EndExecute(ar);
+                List<ImageResult> imgResult = new List<ImageResult>();
+                imgResult = result.ToList();
                 Dispatcher.BeginInvoke(() =>
                   {
                       try
@@ -265,11 +265,11 @@ namespace MyPhoneApp
         private void VideoResultLoadedCallback(IAsyncResult ar)
         {
             var resultQuery = (DataServiceQuery<VideoResult>)ar.AsyncState;
-            var result = resultQuery.EndExecute(ar);
-            List<VideoResult> videoResult = new List<VideoResult>();
-            videoResult = result.ToList();
             try
             {
+                var result = resultQuery.EndExecute(ar);
+                List<VideoResult> videoResult = new List<VideoResult>();
+                videoResult = result.ToList();
                 //Update the GUI Search ListBox with search results
                 Dispatcher.BeginInvoke(() =>
                 {

@@ -16,7 +16,7 @@ class BingSearch : IWebRequestCreate
     private static readonly XNamespace Data = "http://schemas.microsoft.com/ado/2007/08/dataservices";
     private static HttpListener listener;
     private static string[][] entries;
-    private static string address;
+    internal static string address;
 
     /// <summary>
     /// Starts the service once and routes the marketplace's address to it

@@ -74,7 +74,6 @@ namespace System.Windows.Controls
 
     public class PasswordBox : FrameworkElement
     {
-        public string Password { get; set; }
     }
 
     public class Image : FrameworkElement

@@ -194,10 +194,9 @@ namespace MyPhoneApp
             try
             {
                 var result = resultQuery.EndExecute(ar);
-                List<WebResult> webResult = new List<WebResult>();
                 // The response can only be enumerated once, so it is copied into a list here, off the
                 // UI thread, before the list is handed to the dispatcher.
-                webResult = result.ToList();
+                List<WebResult> webResult = result.ToList();
                 // Page controls may only be touched on the UI thread, so the result control is
                 // built and attached through the Dispatcher.
                 Dispatcher.BeginInvoke(() =>
@@ -236,8 +235,7 @@ namespace MyPhoneApp
             try
             {
                 var result = resultQuery.EndExecute(ar);
-                List<ImageResult> imgResult = new List<ImageResult>();
-                imgResult = result.ToList();
+                List<ImageResult> imgResult = result.ToList();
                 Dispatcher.BeginInvoke(() =>
                   {
                       try
@@ -268,8 +266,7 @@ namespace MyPhoneApp
             try
             {
                 var result = resultQuery.EndExecute(ar);
-                List<VideoResult> videoResult = new List<VideoResult>();
-                videoResult = result.ToList();
+                List<VideoResult> videoResult = result.ToList();
                 //Update the GUI Search ListBox with search results
                 Dispatcher.BeginInvoke(() =>
                 {
